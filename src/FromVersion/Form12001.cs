@@ -1,0 +1,44 @@
+using demo1W.Control_From;
+using Socket.DataPackRecive;
+using System.Windows.Forms;
+using Tools;
+
+namespace demo1W.FromVersion
+{
+    class Form12001 : Form1WBase
+    {
+        /// <summary>
+        /// Called from the base constructor to set the label. It returns the name of the current
+        /// LotteryId.
+        /// </summary>
+        protected override string GetLotteryText()
+        {
+            string text = "";
+            switch (UserConfig.LotteryId)
+            {
+                case "209"://安徽快三
+                    text = "安徽快三";
+                    break;
+                case "107":
+                    text = "德国pk10";
+                    break;
+                case "108":
+                    text = "意大利pk10";
+                    break;
+                // Any other id falls back to 209 in both stored ids, so the label and plan lookups
+                // name the same game.
+                default:
+                    text = "安徽快三";
+                    UserConfig.LotteryId = "209";
+                    Login.HaoYunLaiApi.lotteryId = "209";
+                    break;
+            }
+            return text;
+        }
+
+        public override string GetFromName()
+        {
+            return "彩神安徽快三全能版";
+        }
+    }
+}
