@@ -1,4 +1,4 @@
-using LishiwangLib;
+using Socket.DataPackRecive;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
