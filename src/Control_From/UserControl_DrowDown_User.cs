@@ -50,6 +50,7 @@ namespace demo1W.Control_From
             recharge.ShowInTaskbar = false;
 
             recharge.ShowDialog(a);
+            recharge.Dispose();
             a.Close();
 
         }
@@ -99,6 +100,7 @@ namespace demo1W.Control_From
             recharge.ShowInTaskbar = false;
 
             recharge.ShowDialog(a);
+            recharge.Dispose();
             a.Close();
         }
 

@@ -41,10 +41,11 @@ namespace demo1W.FromVersion
         }
         /// <summary>
         /// The plans are stored first, then the id list is fetched. The dropdown is built only
-        /// after both have arrived.
+        /// after both have arrived. Each handler drops itself from the static event once it has run.
         /// </summary>
         private void HaoYunLaiApi_EventPlannerLoadComPletion201(List<lotteryAndPlannerData> obj)
         {
+            HaoYunLaiApi.EventPlannerLoadComPletion201 -= HaoYunLaiApi_EventPlannerLoadComPletion201;
             lotteryAndPlannerDatas = obj;
             HaoYunLaiApi.EventLotteryIdLoadComPletion += HuangMaApi_EventLotteryIdLoadComPletion;
             HaoYunLaiApi.GetLotteryId();
@@ -55,6 +56,7 @@ namespace demo1W.FromVersion
         /// </summary>
         private void HuangMaApi_EventLotteryIdLoadComPletion(List<LotteryId> obj)
         {
+            HaoYunLaiApi.EventLotteryIdLoadComPletion -= HuangMaApi_EventLotteryIdLoadComPletion;
             var dorownDown = new UserControl_DrowDown_Lottery(obj);
 
             dorownDown.eventLotteryChange += DorwDown_eventLotteryChange;
