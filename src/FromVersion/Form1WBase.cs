@@ -57,18 +57,18 @@ namespace demo1W.FromVersion
         private void HuangMaApi_EventLotteryIdLoadComPletion(List<LotteryId> obj)
         {
             HaoYunLaiApi.EventLotteryIdLoadComPletion -= HuangMaApi_EventLotteryIdLoadComPletion;
-            var dorownDown = new UserControl_DrowDown_Lottery(obj);
+            var dropDown = new UserControl_DrowDown_Lottery(obj);
 
-            dorownDown.eventLotteryChange += DorwDown_eventLotteryChange;
-            var dnow = lotteryAndPlannerDatas.Find(a => a.lotteryId == Tools.UserConfig.LotteryId);
-            HuangMaApiOnEventPlannerLoadComPletion(dnow.lotteryData);           
+            dropDown.eventLotteryChange += DropDown_eventLotteryChange;
+            var current = lotteryAndPlannerDatas.Find(a => a.lotteryId == Tools.UserConfig.LotteryId);
+            HuangMaApiOnEventPlannerLoadComPletion(current.lotteryData);           
         }
 
         /// <summary>
         /// Picking the current game does nothing. Otherwise both stored ids change before the
         /// reload.
         /// </summary>
-        private void DorwDown_eventLotteryChange(string lottery,string name)
+        private void DropDown_eventLotteryChange(string lottery,string name)
         {        
             if (HaoYunLaiApi.lotteryId == lottery) return;
             lbLotteryName.Text = name;
