@@ -19,7 +19,7 @@ namespace demo1W.Control_From
         static Popup thisControlPopup;
         Point point = new Point(2, 0);
         List<LotteryId> _lotteryDatas;
-        int x = 140;
+        int buttonWidth = 140;
         Button checkButton = new Button();
         Dictionary<string, Button> buttons = new Dictionary<string, Button>();
         Image pic = Properties.Resources.bt_PlanGroup;
@@ -31,23 +31,23 @@ namespace demo1W.Control_From
         {
             InitializeComponent();
             _lotteryDatas = lotteryDatas;
-            LoadWindwos();
+            LoadButtons();
             thisControlPopup = new Popup(this);
 
         }
-        private void LoadWindwos()
+        private void LoadButtons()
         {
             int count = 0;
             // Each game takes 37 px: a 36 px button plus a 1 px gap. Six games give a height of
             // 222 px.
-            this.Size = new Size(x, 37 * _lotteryDatas.Count());
+            this.Size = new Size(buttonWidth, 37 * _lotteryDatas.Count());
             foreach (var item in _lotteryDatas)
             {
                 count++;
                 var bt = new Button()
                 {
                     FlatStyle = FlatStyle.Flat,
-                    Size = new Size(x, 36),
+                    Size = new Size(buttonWidth, 36),
                     Location = new Point(point.X, point.Y + (count - 1) * 37),
                     BackgroundImage = pic,
                     BackgroundImageLayout = ImageLayout.Stretch,
@@ -94,9 +94,9 @@ namespace demo1W.Control_From
             // the event. Clicking the current game only closes the popup.
             if (bt != checkButton)
             {
-                var data = checkButton;
+                var previous = checkButton;
                 checkButton = bt;
-                data.BackgroundImage = pic;
+                previous.BackgroundImage = pic;
                 eventLotteryChange?.Invoke(bt.Tag.ToString(),bt.Text);
             }            
             thisControlPopup.Close();
@@ -113,9 +113,9 @@ namespace demo1W.Control_From
         /// <summary>
         /// Acts like a press followed by a click. An unknown id throws KeyNotFoundException.
         /// </summary>
-        internal void CheckLottery(string v)
+        internal void CheckLottery(string lotteryId)
         {
-            Button bt = buttons[v];
+            Button bt = buttons[lotteryId];
             Bt_MouseDown(bt, null);
             Bt_Click(bt, null);
         }

@@ -27,14 +27,14 @@ namespace demo1W.Control_From
         {
             InitializeComponent();
             _lotteryDatas = lotteryDatas;
-            LoadWindwos();
+            LoadButtons();
         }
 
         private void UserControl_DrowDown_lottery201_Load(object sender, EventArgs e)
         {
 
         }
-        private void LoadWindwos()
+        private void LoadButtons()
         {
             int count=0;
             foreach (var item in _lotteryDatas)
@@ -52,7 +52,7 @@ namespace demo1W.Control_From
                     Tag = item.Lottery_id
                 };
                 bt.FlatAppearance.BorderSize = 0;
-                bt.Click += Bt_Click; ;
+                bt.Click += Bt_Click;
                 bt.MouseDown += Bt_MouseDown;
                 bt.MouseEnter += Bt_MouseEnter;
                 bt.MouseLeave += Bt_MouseLeave;
@@ -85,13 +85,13 @@ namespace demo1W.Control_From
         private void Bt_Click(object sender, EventArgs e)
         {
             Button bt = (Button)sender;
-            var data = checkButton;
+            var previous = checkButton;
             checkButton = bt;
             // Buttons are compared by text, not by reference, so re-clicking the selected game, or
             // one with the same name, raises no event. checkButton is updated either way.
-            if (data.Text != bt.Text)
+            if (previous.Text != bt.Text)
             {
-                data.BackgroundImage = pic;
+                previous.BackgroundImage = pic;
                 eventLotteryCheck?.Invoke(bt.Tag.ToString());
             }
         }
@@ -110,9 +110,9 @@ namespace demo1W.Control_From
         /// <summary>
         /// Acts like a press followed by a click. An unknown id throws KeyNotFoundException.
         /// </summary>
-        internal void CheckLottery(string v)
+        internal void CheckLottery(string lotteryId)
         {
-            Button bt=buttons[v];
+            Button bt=buttons[lotteryId];
             Bt_MouseDown(bt, null);
             Bt_Click(bt, null);
         }
