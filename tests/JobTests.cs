@@ -191,7 +191,7 @@ namespace demo1W.Tests
         [Fact]
         public void RechargeFromTheUserMenuShowsTheServersRefusal()
         {
-            Assert.Equal("充值失败：充值卡未付款", FromUserMenu<Recharge>("btRechanrge", "A1B2C3"));
+            Assert.Equal("充值失败：充值卡未付款", FromUserMenu<Recharge>("btRecharge", "A1B2C3"));
         }
 
         [Fact]

@@ -12,46 +12,46 @@ namespace demo1W.Control_From
     /// </summary>
     public class UserControl_DrowDown_User  : UserControl
     {
-        private Form _mainFrom;
-        private Button btRechanrge;
+        private Form _mainForm;
+        private Button btRecharge;
         private Button button2;
         private IContainer components = null;
-        public UserControl_DrowDown_User(Form mainfrom)
+        public UserControl_DrowDown_User(Form mainForm)
         {
             InitializeComponent();
-            _mainFrom = mainfrom;
+            _mainForm = mainForm;
         }
         /// <summary>
         /// The overlay, shared by both entries and both fade methods; each click replaces it.
         /// </summary>
-        Form a;
+        Form overlay;
         /// <summary>
         /// The overlay is shown owned by the main form, the fade starts, and the dialog opens modal
         /// to the overlay. The overlay closes only after the dialog returns.
         /// </summary>
-        public void btRechanrge_Click(object sender, EventArgs e)
+        public void btRecharge_Click(object sender, EventArgs e)
         {
-            a = new Form();
-            a.Size = _mainFrom.Size;
-            a.BackColor = Color.Black;
-            a.Opacity = 0;
-            a.FormBorderStyle = FormBorderStyle.None;
-            a.StartPosition = FormStartPosition.Manual;
-            a.Location = _mainFrom.Location;
-            a.ShowIcon = false;
-            a.ShowInTaskbar = false;
-            a.FormClosing += CloseA;
+            overlay = new Form();
+            overlay.Size = _mainForm.Size;
+            overlay.BackColor = Color.Black;
+            overlay.Opacity = 0;
+            overlay.FormBorderStyle = FormBorderStyle.None;
+            overlay.StartPosition = FormStartPosition.Manual;
+            overlay.Location = _mainForm.Location;
+            overlay.ShowIcon = false;
+            overlay.ShowInTaskbar = false;
+            overlay.FormClosing += CloseOverlay;
     
            
-            a.Show(_mainFrom);
+            overlay.Show(_mainForm);
             Thread thread = new Thread(OpacityUp);
             thread.Start();
             var recharge = new Recharge();
             recharge.ShowInTaskbar = false;
 
-            recharge.ShowDialog(a);
+            recharge.ShowDialog(overlay);
             recharge.Dispose();
-            a.Close();
+            overlay.Close();
 
         }
         /// <summary>
@@ -60,9 +60,9 @@ namespace demo1W.Control_From
         /// </summary>
         private void OpacityUp()
         {
-            while (a.Opacity<0.5)
+            while (overlay.Opacity<0.5)
             {
-                _mainFrom.Invoke(new Action(() => { a.Opacity += 0.2; }));
+                _mainForm.Invoke(new Action(() => { overlay.Opacity += 0.2; }));
                 Thread.Sleep(20);
             }          
         }
@@ -70,38 +70,38 @@ namespace demo1W.Control_From
         /// Runs on the UI thread while the overlay closes. It takes 0.2 off every 20 ms, blocking
         /// until opacity reaches 0.
         /// </summary>
-        private void CloseA(object sender, FormClosingEventArgs e)
+        private void CloseOverlay(object sender, FormClosingEventArgs e)
         {
-            while (a.Opacity > 0)
+            while (overlay.Opacity > 0)
             {
-                a.Opacity -= 0.2;
+                overlay.Opacity -= 0.2;
                 Thread.Sleep(20);
             }
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
-            a = new Form();
-            a.Size = _mainFrom.Size;
-            a.BackColor = Color.Black;
-            a.Opacity = 0;
-            a.FormBorderStyle = FormBorderStyle.None;
-            a.StartPosition = FormStartPosition.Manual;
-            a.Location = _mainFrom.Location;
-            a.ShowIcon = false;
-            a.ShowInTaskbar = false;
-            a.FormClosing += CloseA;
+            overlay = new Form();
+            overlay.Size = _mainForm.Size;
+            overlay.BackColor = Color.Black;
+            overlay.Opacity = 0;
+            overlay.FormBorderStyle = FormBorderStyle.None;
+            overlay.StartPosition = FormStartPosition.Manual;
+            overlay.Location = _mainForm.Location;
+            overlay.ShowIcon = false;
+            overlay.ShowInTaskbar = false;
+            overlay.FormClosing += CloseOverlay;
 
 
-            a.Show(_mainFrom);
+            overlay.Show(_mainForm);
             Thread thread = new Thread(OpacityUp);
             thread.Start();
-            var recharge = new ChangePassword();
-            recharge.ShowInTaskbar = false;
+            var changePassword = new ChangePassword();
+            changePassword.ShowInTaskbar = false;
 
-            recharge.ShowDialog(a);
-            recharge.Dispose();
-            a.Close();
+            changePassword.ShowDialog(overlay);
+            changePassword.Dispose();
+            overlay.Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -115,22 +115,22 @@ namespace demo1W.Control_From
 
         private void InitializeComponent()
         {
-            this.btRechanrge = new Button();
+            this.btRecharge = new Button();
             this.button2 = new Button();
             this.SuspendLayout();
             // 
-            // btRechanrge
+            // btRecharge
             // 
-            this.btRechanrge.FlatAppearance.BorderSize = 0;
-            this.btRechanrge.FlatStyle = FlatStyle.Flat;
-            this.btRechanrge.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            this.btRechanrge.Location = new Point(0, 8);
-            this.btRechanrge.Name = "btRechanrge";
-            this.btRechanrge.Size = new Size(150, 23);
-            this.btRechanrge.TabIndex = 0;
-            this.btRechanrge.Text = "时间充值";
-            this.btRechanrge.UseVisualStyleBackColor = true;
-            this.btRechanrge.Click += new EventHandler(this.btRechanrge_Click);
+            this.btRecharge.FlatAppearance.BorderSize = 0;
+            this.btRecharge.FlatStyle = FlatStyle.Flat;
+            this.btRecharge.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.btRecharge.Location = new Point(0, 8);
+            this.btRecharge.Name = "btRecharge";
+            this.btRecharge.Size = new Size(150, 23);
+            this.btRecharge.TabIndex = 0;
+            this.btRecharge.Text = "时间充值";
+            this.btRecharge.UseVisualStyleBackColor = true;
+            this.btRecharge.Click += new EventHandler(this.btRecharge_Click);
             // 
             // button2
             // 
@@ -151,7 +151,7 @@ namespace demo1W.Control_From
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.Controls.Add(this.button2);
-            this.Controls.Add(this.btRechanrge);
+            this.Controls.Add(this.btRecharge);
             this.Name = "UserControl_DrowDown_User";
             this.Size = new Size(150, 68);
             this.ResumeLayout(false);
