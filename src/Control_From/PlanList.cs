@@ -9,7 +9,7 @@ namespace demo1W.Control_From
     /// </summary>
     public class PlanList : CheckedListBox
     {
-        public void Dis()
+        public void Clear()
         {
             Items.Clear();
         }

@@ -75,7 +75,7 @@ namespace demo1W.FromVersion
             var data = lotteryAndPlannerDatas.Find(a => a.lotteryId == lottery) ;
             HaoYunLaiApi.lotteryId = lottery;
             Tools.UserConfig.LotteryId = lottery;
-            planData.Dis();                       
+            planData.Clear();                       
             HaoYunLaiApi.Phasecount = BtNo.Text;
             HaoYunLaiApi.Planner = name;            
             HaoYunLaiApi.RemoveCheckPlanAll();                 
