@@ -108,7 +108,7 @@ namespace demo1W.Control_From
         {
             if(thisControlPopup==null)
                 throw new Exception();
-                return thisControlPopup;
+            return thisControlPopup;
         }
         /// <summary>
         /// Acts like a press followed by a click. An unknown id throws KeyNotFoundException.
